@@ -1,0 +1,65 @@
+using Graph.Simple.Entities;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using yEd.XGML.DocumentEntities;
+using yEd.XGML.DocumentEntities.EdgeEntitie;
+using yEd.XGML.DocumentEntities.NodeEntitie;
+
+namespace Graph.Converter
+{
+    public class Converter
+    {
+        public Graph.Simple.Entities.Graph YedToGraph(Document document)
+        {
+            Graph.Simple.Entities.Graph graph = new Simple.Entities.Graph();
+
+            // Maps document element ids to the ids the graph assigns. A duplicate element id makes
+            // Add throw.
+            Dictionary<int, int> nodeDico = new Dictionary<int, int>(document.Elements.Count());
+            foreach (var pair in document.Elements.Values)
+            {
+                if(!pair.isGroup)
+                {
+                    Graph.Simple.Entities.Node n = graph.AddNode();
+                    nodeDico.Add(pair.id, n.ID);
+                }
+            }
+            foreach (var edge in document.Edges)
+            {
+                // Edges that touch a group or an unknown element have no mapped node and are
+                // dropped.
+                if(nodeDico.ContainsKey(edge.source) && nodeDico.ContainsKey(edge.target)
+                    && graph.Nodes.ContainsKey(nodeDico[edge.source]) && graph.Nodes.ContainsKey(nodeDico[edge.target]))
+                {
+                    Graph.Simple.Entities.Node start = graph.Nodes[nodeDico[edge.source]];
+                    Graph.Simple.Entities.Node end = graph.Nodes[nodeDico[edge.target]];
+                    float w = 1;
+                    // TryParse sets w to 0 on failure, so a missing or non-numeric label falls
+                    // back to weight 1. Parsing uses the current culture.
+                    if (!float.TryParse(edge.label, out w))
+                        w = 1;
+                    graph.AddEdge(start, end, w);
+                }
+            }
+            return graph;
+        }
+
+        public Document GraphToYed(Graph.Simple.Entities.Graph graph)
+        {
+            Document document = new Document();
+            foreach (var node in graph.Nodes.Values)
+            {
+                document.Elements.Add(node.ID, new yEd.XGML.DocumentEntities.NodeEntitie.Node() { id = (node.ID), label = "Node " + (node.ID) });
+            }
+            foreach (var edge in graph.Edges.Values)
+            {
+                // The weight is written with the current culture, the same culture YedToGraph
+                // parses with.
+                document.Edges.Add(new yEd.XGML.DocumentEntities.EdgeEntitie.Edge() { source = (edge.Start.ID), target = (edge.End.ID), label = edge.Weight.ToString() });
+            }
+
+            return document;
+        }
+    }
+}
