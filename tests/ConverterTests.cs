@@ -1,0 +1,46 @@
+using System.Linq;
+using yEd.XGML.DocumentEntities;
+using yEd.XGML.DocumentEntities.EdgeEntitie;
+using Xunit;
+using YNode = yEd.XGML.DocumentEntities.NodeEntitie.Node;
+
+namespace Graph.Tests
+{
+    public class ConverterTests
+    {
+        [Fact]
+        public void YedToGraphSkipsGroupsAndReadsLabelsAsWeights()
+        {
+            var document = new Document();
+            foreach (var id in new[] { 10, 20, 30, 40 })
+                document.Elements.Add(id, new YNode { id = id, isGroup = id == 20 });
+            document.Edges.Add(new Edge { source = 10, target = 30, label = "3" });
+            document.Edges.Add(new Edge { source = 30, target = 40 });
+            document.Edges.Add(new Edge { source = 40, target = 10, label = "heavy" });
+            document.Edges.Add(new Edge { source = 10, target = 20, label = "5" });
+            document.Edges.Add(new Edge { source = 10, target = 99, label = "5" });
+
+            var graph = new Converter.Converter().YedToGraph(document);
+
+            Assert.Equal(new[] { 0, 1, 2 }, graph.Nodes.Keys);
+            Assert.Equal(new[] { "0->1 3", "1->2 1", "2->0 1" },
+                graph.Edges.Values.Select(e => $"{e.Start.ID}->{e.End.ID} {e.Weight}"));
+        }
+
+        [Fact]
+        public void GraphToYedWritesNodeIDsAndWeights()
+        {
+            var graph = new Simple.Entities.Graph();
+            var a = graph.AddNode(); var b = graph.AddNode(); var c = graph.AddNode();
+            graph.AddEdge(a, b); graph.AddEdge(a, c, 4);
+            graph.RemoveNode(b, true);
+
+            var document = new Converter.Converter().GraphToYed(graph);
+
+            Assert.Equal(new[] { "0 0 Node 0", "2 2 Node 2" },
+                document.Elements.Select(p => $"{p.Key} {p.Value.id} {p.Value.label}"));
+            var edge = Assert.Single(document.Edges);
+            Assert.Equal((0, 2, "4"), (edge.source, edge.target, edge.label));
+        }
+    }
+}
