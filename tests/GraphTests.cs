@@ -1,5 +1,4 @@
 using System;
-using Graph.Simple.Entities;
 using Xunit;
 
 namespace Graph.Tests
