@@ -1,6 +1,7 @@
 using Graph.Simple.Entities;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using yEd.XGML.DocumentEntities;
 using yEd.XGML.DocumentEntities.EdgeEntitie;
@@ -34,10 +35,15 @@ namespace Graph.Converter
                 {
                     Graph.Simple.Entities.Node start = graph.Nodes[nodeDico[edge.source]];
                     Graph.Simple.Entities.Node end = graph.Nodes[nodeDico[edge.target]];
+                    // The graph holds no self-loop and at most one edge between two nodes, so a
+                    // self-loop and a later edge between the same pair, either way, are dropped.
+                    if (start == end || start.Outputs.Any(e => e.End == end) || start.Inputs.Any(e => e.Start == end))
+                        continue;
                     float w = 1;
-                    // TryParse sets w to 0 on failure, so a missing or non-numeric label falls
-                    // back to weight 1. Parsing uses the current culture.
-                    if (!float.TryParse(edge.label, out w))
+                    // TryParse sets w to 0 on failure, so a missing, non-numeric or negative label
+                    // falls back to weight 1. Parsing uses the invariant culture, as GraphToYed
+                    // writes.
+                    if (!float.TryParse(edge.label, NumberStyles.Float, CultureInfo.InvariantCulture, out w) || w < 0)
                         w = 1;
                     graph.AddEdge(start, end, w);
                 }
@@ -54,9 +60,9 @@ namespace Graph.Converter
             }
             foreach (var edge in graph.Edges.Values)
             {
-                // The weight is written with the current culture, the same culture YedToGraph
+                // The weight is written with the invariant culture, the same culture YedToGraph
                 // parses with.
-                document.Edges.Add(new yEd.XGML.DocumentEntities.EdgeEntitie.Edge() { source = (edge.Start.ID), target = (edge.End.ID), label = edge.Weight.ToString() });
+                document.Edges.Add(new yEd.XGML.DocumentEntities.EdgeEntitie.Edge() { source = (edge.Start.ID), target = (edge.End.ID), label = edge.Weight.ToString(CultureInfo.InvariantCulture) });
             }
 
             return document;
