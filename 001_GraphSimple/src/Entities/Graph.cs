@@ -40,8 +40,8 @@ namespace Graph.Simple.Entities
         }
         
         /// <summary>
-        /// An empty argument list gives true; any null, or any element of another graph, gives
-        /// false.
+        /// An empty argument list gives true; any null, any element of another graph, or one
+        /// removed from this one, gives false.
         /// </summary>
         public bool ContainsElements( params Entities.Base.BaseGraphUnit[] elements )
         {
@@ -49,6 +49,8 @@ namespace Graph.Simple.Entities
             {
                 if ( el == null ) return false;
                 if ( el.Graph != this ) return false;
+                if ( el.Type == Enums.ElementType.Node ? !(__Nodes.TryGetValue( el.ID, out var node ) && node == el)
+                                                       : !(__Edges.TryGetValue( el.ID, out var edge ) && edge == el) ) return false;
             }
             return true;
         }
