@@ -49,8 +49,8 @@ namespace Graph.Simple.Entities
             {
                 if ( el == null ) return false;
                 if ( el.Graph != this ) return false;
-                if ( el.Type == Enums.ElementType.Node ? !(__Nodes.TryGetValue( el.ID, out var node ) && node == el)
-                                                       : !(__Edges.TryGetValue( el.ID, out var edge ) && edge == el) ) return false;
+                if ( el.Type == Enums.ElementType.Node ? __Nodes.GetValueOrDefault( el.ID ) != el
+                                                       : __Edges.GetValueOrDefault( el.ID ) != el ) return false;
             }
             return true;
         }
